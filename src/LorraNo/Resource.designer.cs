@@ -296,6 +296,90 @@ namespace LorraNo {
             // aapt resource value: 0x7f02004e
             public const int txtBackGround = 2130837582;
             
+            // aapt resource value: 0x7f02004f
+            public const int likenegativo = 2130837583;
+            
+            // aapt resource value: 0x7f020050
+            public const int likepositivo = 2130837584;
+            
+            // aapt resource value: 0x7f020051
+            public const int tatonnewshover = 2130837585;
+            
+            // aapt resource value: 0x7f020052
+            public const int tatonnewsseleted = 2130837586;
+            
+            // aapt resource value: 0x7f020053
+            public const int bquale2 = 2130837587;
+            
+            // aapt resource value: 0x7f020054
+            public const int bqualehover = 2130837588;
+            
+            // aapt resource value: 0x7f020055
+            public const int btnlogin = 2130837589;
+            
+            // aapt resource value: 0x7f020056
+            public const int btnloginhover = 2130837590;
+            
+            // aapt resource value: 0x7f020057
+            public const int iconloginpersona = 2130837591;
+            
+            // aapt resource value: 0x7f020058
+            public const int iconloginpersonahover = 2130837592;
+            
+            // aapt resource value: 0x7f020059
+            public const int iconregister = 2130837593;
+            
+            // aapt resource value: 0x7f02005a
+            public const int iconregisterhover = 2130837594;
+            
+            // aapt resource value: 0x7f02005b
+            public const int iconsocial = 2130837595;
+            
+            // aapt resource value: 0x7f02005c
+            public const int iconsocialhover = 2130837596;
+            
+            // aapt resource value: 0x7f02005d
+            public const int btncalendarhover = 2130837597;
+            
+            // aapt resource value: 0x7f02005e
+            public const int btncalendarseleted = 2130837598;
+            
+            // aapt resource value: 0x7f02005f
+            public const int btnfeedbackhover = 2130837599;
+            
+            // aapt resource value: 0x7f020060
+            public const int btnfeedbackseleted = 2130837600;
+            
+            // aapt resource value: 0x7f020061
+            public const int btntweetersocialhover = 2130837601;
+            
+            // aapt resource value: 0x7f020062
+            public const int btntwiteersocialseleted = 2130837602;
+            
+            // aapt resource value: 0x7f020063
+            public const int btnyoutubesocialhover = 2130837603;
+            
+            // aapt resource value: 0x7f020064
+            public const int btnyoutubesocialseleted = 2130837604;
+            
+            // aapt resource value: 0x7f020065
+            public const int btnfacebooksocial_copy_2_hover = 2130837605;
+            
+            // aapt resource value: 0x7f020066
+            public const int btnfacebooksocialseleted = 2130837606;
+            
+            // aapt resource value: 0x7f020067
+            public const int eventiseleted = 2130837607;
+            
+            // aapt resource value: 0x7f020068
+            public const int eventihover = 2130837608;
+            
+            // aapt resource value: 0x7f020069
+            public const int prezidenzaseleted = 2130837609;
+            
+            // aapt resource value: 0x7f02006a
+            public const int prezidenzahover = 2130837610;
+            
             static Drawable()
             {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues(); 
@@ -579,6 +663,42 @@ namespace LorraNo {
             // aapt resource value: 0x7f060040
             public const int webYoutube = 2131099712;
             
+            // aapt resource value: 0x7f06005a
+            public const int Province_item_text = 2131099738;
+            
+            // aapt resource value: 0x7f06005b
+            public const int homeScreenBack = 2131099739;
+            
+            // aapt resource value: 0x7f06005c
+            public const int viewLoginContainer = 2131099740;
+            
+            // aapt resource value: 0x7f06005d
+            public const int btnPrezidenza = 2131099741;
+            
+            // aapt resource value: 0x7f06005e
+            public const int txtUser = 2131099742;
+            
+            // aapt resource value: 0x7f06005f
+            public const int imgHome = 2131099743;
+            
+            // aapt resource value: 0x7f060060
+            public const int hscroll = 2131099744;
+            
+            // aapt resource value: 0x7f060061
+            public const int nonVideoLayout = 2131099745;
+            
+            // aapt resource value: 0x7f060062
+            public const int full_screen_youtube = 2131099746;
+            
+            // aapt resource value: 0x7f060063
+            public const int full_screen_twitter = 2131099747;
+            
+            // aapt resource value: 0x7f060064
+            public const int full_screen_facebook = 2131099748;
+            
+            // aapt resource value: 0x7f060065
+            public const int dropDownlist = 2131099749;
+            
             static Id()
             {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues(); 
@@ -606,6 +726,15 @@ namespace LorraNo {
             
             // aapt resource value: 0x7f030004
             public const int SecondSplash = 2130903044;
+            
+            // aapt resource value: 0x7f030005
+            public const int Province_list_item = 2130903045;
+            
+            // aapt resource value: 0x7f030006
+            public const int homescreenlayout = 2130903046;
+            
+            // aapt resource value: 0x7f030007
+            public const int dropdownprovincelayout = 2130903047;
             
             static Layout()
             {
