@@ -20,7 +20,7 @@ namespace ShareCode
         {
 			try
 			{
-                var url = "https://members.example/WS/login_gi.ashx";
+                var url = (Environment.GetEnvironmentVariable("IGI_MEMBERS_URL") ?? "https://members.example") + "/WS/login_gi.ashx";
                 using (WebClient client = new WebClient())
                 {
                     var values = new NameValueCollection();
@@ -74,7 +74,7 @@ namespace ShareCode
 			try
 			{
                 List<TwitterHastagItem> list = new List<TwitterHastagItem>();
-                var url = "https://members.example/WS/HashtagTwitter.ashx";
+                var url = (Environment.GetEnvironmentVariable("IGI_MEMBERS_URL") ?? "https://members.example") + "/WS/HashtagTwitter.ashx";
                 using (WebClient client = new WebClient())
                 {
                     var values = new NameValueCollection();
@@ -130,7 +130,7 @@ namespace ShareCode
 		{
 			try
 			{
-				var url = "https://mandrillapp.com/api/1.0/messages/send.json";
+				var url = (Environment.GetEnvironmentVariable("IGI_MANDRILL_URL") ?? "https://mandrillapp.com") + "/api/1.0/messages/send.json";
 				string responseResult = String.Empty;
 
                 using (var client = new WebClient())
@@ -220,7 +220,7 @@ namespace ShareCode
                     likeString = "NO";
                 }
 
-				string url = "https://mandrillapp.com/api/1.0/messages/send.json";
+				string url = (Environment.GetEnvironmentVariable("IGI_MANDRILL_URL") ?? "https://mandrillapp.com") + "/api/1.0/messages/send.json";
 				string responseResult = String.Empty;
 
 				using (var client = new WebClient())

@@ -288,7 +288,7 @@ namespace ShareCode
                 try
                 {
                     Java.Net.HttpURLConnection urlc = (Java.Net.HttpURLConnection)(
-                            new Java.Net.URL("http://www.google.com").OpenConnection());
+                            new Java.Net.URL(Environment.GetEnvironmentVariable("IGI_INTERNET_CHECK_URL") ?? "http://www.google.com").OpenConnection());
                     urlc.SetRequestProperty("User-Agent", "Test");
                     urlc.SetRequestProperty("Connection", "close");
                     // Limits only connecting, to 2000 ms. Reading the response code has no timeout
