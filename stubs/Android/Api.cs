@@ -559,11 +559,16 @@ namespace Android.Webkit
             if (Client == null || !Client.ShouldOverrideUrlLoading(this, url)) LoadUrl(url);
         }
 
+        /// <summary>Loading the URL already shown replaces its entry, as a reload does.</summary>
         void Show(string url, string html)
         {
-            history.RemoveRange(index + 1, history.Count - index - 1);
-            history.Add((url, html));
-            index++;
+            if (Url != url)
+            {
+                history.RemoveRange(index + 1, history.Count - index - 1);
+                history.Add((url, html));
+                index++;
+            }
+            history[index] = (url, html);
             Finished();
         }
 

@@ -21,6 +21,7 @@ namespace Android
         static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
         static readonly ConcurrentQueue<Action> queue = new ConcurrentQueue<Action>();
         static Thread uiThread;
+        static int hostBusyThreads;
         static Type resource;
 
         public const int ScreenWidth = 1080, ScreenHeight = 1920;
@@ -53,6 +54,8 @@ namespace Android
         public static void Launch(Assembly app, Type first = null)
         {
             uiThread = Thread.CurrentThread;
+            // Pool threads busy before the app starts are the host's (a test runner waiting), not the app's.
+            hostBusyThreads = Enumerable.Range(0, 10).Min(_ => { Thread.Sleep(1); return BusyPoolThreads(); });
             queue.Clear();
             Activities.Clear();
             Popup = null;
@@ -109,7 +112,7 @@ namespace Android
 
         /// <summary>
         /// Runs queued UI work until nothing is queued and no thread-pool work is running or
-        /// pending, not counting the caller's own thread.
+        /// pending, not counting the caller's own thread and the host's.
         /// </summary>
         public static void Settle()
         {
@@ -121,12 +124,16 @@ namespace Android
                     idle = 0;
                     continue;
                 }
-                ThreadPool.GetMaxThreads(out int max, out _);
-                ThreadPool.GetAvailableThreads(out int available, out _);
-                int busy = max - available - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
-                idle = busy > 0 || ThreadPool.PendingWorkItemCount > 0 ? 0 : idle + 1;
+                idle = BusyPoolThreads() > hostBusyThreads || ThreadPool.PendingWorkItemCount > 0 ? 0 : idle + 1;
                 Thread.Sleep(2);
             }
+        }
+
+        static int BusyPoolThreads()
+        {
+            ThreadPool.GetMaxThreads(out int max, out _);
+            ThreadPool.GetAvailableThreads(out int available, out _);
+            return max - available - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
         }
 
         /// <summary>Name of a resource constant of the app's Resource class (Id, Layout, Drawable).</summary>

@@ -14,11 +14,11 @@ namespace LorraNo.Tests
         public void LoginKeepsTheMemberCodeOnlyOnSuccess()
         {
             Assert.False(HttpRequests.Login("mario.rossi@example.com", "wrong"));
-            Assert.False(File.Exists(TestApp.File("code.txt")));
+            Assert.False(File.Exists(TestApp.PrivateFile("code.txt")));
             Assert.Equal(string.Empty, Utils.CODE_AUTO);
 
             Assert.True(HttpRequests.Login("mario.rossi@example.com", "Segreto1"));
-            Assert.Equal("4711", File.ReadAllText(TestApp.File("code.txt")));
+            Assert.Equal("4711", File.ReadAllText(TestApp.PrivateFile("code.txt")));
             Assert.Equal("4711", Utils.CODE_AUTO);
         }
 

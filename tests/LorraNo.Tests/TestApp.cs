@@ -1,13 +1,14 @@
 using System;
 using System.IO;
 using System.Linq;
+using Android;
 using ShareCode;
 
 namespace LorraNo.Tests
 {
     /// <summary>
     /// Starts the replacement servers once, points the app's three settings at them, and gives each
-    /// test a new private files folder.
+    /// test a new private files folder; starts the app on the device and runs the device's commands.
     /// </summary>
     static class TestApp
     {
@@ -26,7 +27,31 @@ namespace LorraNo.Tests
             Utils.CODE_AUTO = string.Empty;
         }
 
-        public static string File(string name) => Path.Combine(FilesDir, name);
+        public static StringWriter Output { get; private set; }
+        public static StringWriter Errors { get; private set; }
+
+        /// <summary>Launches the app as the start does, from the launcher or straight at HomeScreen.</summary>
+        public static void Start(bool fromLauncher = false)
+        {
+            Device.FilesDir = FilesDir;
+            Device.Out = Output = new StringWriter();
+            Console.SetError(Errors = new StringWriter());
+            Device.Launch(typeof(HomeScreen).Assembly, fromLauncher ? null : typeof(HomeScreen));
+            Device.Settle();
+        }
+
+        /// <summary>Runs one device command and gives what the device printed.</summary>
+        public static string Run(string command)
+        {
+            int from = Output.ToString().Length;
+            Commands.Run(command);
+            return Output.ToString().Substring(from);
+        }
+
+        public static T View<T>(string id) where T : Android.Views.View =>
+            Device.Current.FindViewById<T>(Device.ResourceValue("Id", id).Value);
+
+        public static string PrivateFile(string name) => Path.Combine(FilesDir, name);
 
         public static string LastMail() => System.IO.File.ReadAllText(Directory.GetFiles(Outbox).OrderBy(f => f).Last());
     }
