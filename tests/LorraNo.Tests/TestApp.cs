@@ -40,6 +40,14 @@ namespace LorraNo.Tests
             Device.Settle();
         }
 
+        /// <summary>Starts with the files a member's login leaves in the private folder.</summary>
+        public static void StartLoggedIn()
+        {
+            System.IO.File.WriteAllText(PrivateFile("loggedin.txt"), "loggedin");
+            System.IO.File.WriteAllText(PrivateFile("code.txt"), "4711");
+            Start();
+        }
+
         /// <summary>Runs one device command and gives what the device printed.</summary>
         public static string Run(string command)
         {
