@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using Android;
@@ -101,7 +102,7 @@ public static class Commands
     {
         var state = new StringBuilder();
         if (view is WebView web)
-            state.Append(" " + (web.Url ?? "(blank)") + " \"" + Regex.Replace(Regex.Replace(web.Html ?? "", "<[^>]*>", " "), @"\s+", " ").Trim() + "\"");
+            state.Append(" " + (web.Url ?? "(blank)") + " \"" + WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(web.Html ?? "", "<[^>]*>", " "), @"\s+", " ").Trim()) + "\"");
         if (view is TextView text)
         {
             if (!string.IsNullOrEmpty(text.Text)) state.Append(" text \"" + text.Text + "\"");
