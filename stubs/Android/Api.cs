@@ -56,7 +56,7 @@ namespace Java.Net
 
 namespace Android.Runtime
 {
-    public enum JniHandleOwnership { DoNotTransfer, TransferLocalRef }
+    public enum JniHandleOwnership { DoNotTransfer }
 
     public static class ResourceIdManager
     {
@@ -72,7 +72,7 @@ namespace Android.OS
 
 namespace Android.Content.PM
 {
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
+    public enum ScreenOrientation { Unspecified = -1, Portrait = 1 }
     [Flags] public enum ConfigChanges { Orientation = 128 }
 }
 
@@ -104,7 +104,6 @@ namespace Android.Content
         public const string LayoutInflaterService = "layout_inflater";
         public const string ConnectivityService = "connectivity";
         public const string InputMethodService = "input_method";
-        public const string TelephonyService = "phone";
 
         public Context ApplicationContext => Device.Application;
         public string PackageName => Device.PackageName;
@@ -115,7 +114,7 @@ namespace Android.Content
             LayoutInflaterService => new LayoutInflater(this),
             ConnectivityService => new Android.Net.ConnectivityManager(),
             InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
-            TelephonyService => new Android.Telephony.TelephonyManager(),
+            "phone" => new Android.Telephony.TelephonyManager(),
             _ => null,
         };
 
@@ -285,8 +284,7 @@ namespace Android.Views
 
     public class Window : IWindowManager
     {
-        public SoftInput SoftInputMode { get; private set; }
-        public void SetSoftInputMode(SoftInput mode) => SoftInputMode = mode;
+        public void SetSoftInputMode(SoftInput mode) { }
         public Display DefaultDisplay { get; } = new Display();
     }
 }
@@ -354,15 +352,13 @@ namespace Android.App
 
     public class ProgressDialog
     {
-        public bool IsShowing { get; private set; }
-
         public static ProgressDialog Show(Context context, string title, string message, bool indeterminate)
         {
             Device.Print("progress: " + message);
-            return new ProgressDialog { IsShowing = true };
+            return new ProgressDialog();
         }
 
-        public void Dismiss() => IsShowing = false;
+        public void Dismiss() { }
     }
 }
 
@@ -478,8 +474,7 @@ namespace Android.Webkit
         public bool LoadWithOverviewMode { get; set; }
         public bool UseWideViewPort { get; set; }
         public bool BuiltInZoomControls { get; set; }
-        public bool SupportZoom { get; private set; }
-        public void SetSupportZoom(bool support) => SupportZoom = support;
+        public void SetSupportZoom(bool support) { }
     }
 
     public class SslErrorHandler

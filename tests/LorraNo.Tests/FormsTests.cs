@@ -12,8 +12,6 @@ namespace LorraNo.Tests
     /// <summary>Login, members' content, start while logged in, register and feedback, through the device.</summary>
     public class FormsTests
     {
-        const string Pages = "file:///android_asset/project_mobile.dev/test/";
-
         public FormsTests() => Reset();
 
         static void Login(string user, string password)

@@ -12,8 +12,6 @@ namespace LorraNo.Tests
     /// <summary>The start and the home screen's jobs, through the device.</summary>
     public class HomeJobsTests
     {
-        const string Pages = "file:///android_asset/project_mobile.dev/test/";
-
         public HomeJobsTests() => Reset();
 
         [Fact]

@@ -12,6 +12,7 @@ namespace LorraNo.Tests
     /// </summary>
     static class TestApp
     {
+        public const string Pages = "file:///android_asset/project_mobile.dev/test/";
         static readonly string Root = Path.Combine(Path.GetTempPath(), "lorrano-tests-" + Guid.NewGuid().ToString("N"));
         public static readonly string Outbox = Path.Combine(Root, "outbox");
         public static readonly ReplacementServer Server = new ReplacementServer(0, Path.Combine(AppContext.BaseDirectory, "members.json"), Outbox);
