@@ -44,7 +44,7 @@ namespace Android
 
         public static void Print(string line)
         {
-            lock (queue) Out.WriteLine(line);
+            lock (Out) Out.WriteLine(line);
         }
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace Android
         internal static View Inflate(int id, Android.Content.Context context)
         {
             string name = ResourceName("Layout", id);
-            string file = Path.Combine(AppDir ?? "", "Resources", "layout", name + ".xml");
+            string file = Path.Combine(AppDir, "Resources", "layout", name + ".xml");
             if (name == null || !File.Exists(file))
                 throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + id.ToString("x"));
             return Build(XElement.Load(file), context);
