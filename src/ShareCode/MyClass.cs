@@ -285,15 +285,16 @@ namespace ShareCode
                 
             if (isOnline(context))
             {
+                Java.Net.HttpURLConnection urlc = null;
                 try
                 {
-                    Java.Net.HttpURLConnection urlc = (Java.Net.HttpURLConnection)(
+                    urlc = (Java.Net.HttpURLConnection)(
                             new Java.Net.URL(Environment.GetEnvironmentVariable("IGI_INTERNET_CHECK_URL") ?? "http://www.google.com").OpenConnection());
                     urlc.SetRequestProperty("User-Agent", "Test");
                     urlc.SetRequestProperty("Connection", "close");
-                    // Limits only connecting, to 2000 ms. Reading the response code has no timeout
-                    // set here.
+                    // Limits connecting, and then waiting for the response code, to 2000 ms each.
                     urlc.ConnectTimeout = 2000; //choose your own timeframe
+                    urlc.ReadTimeout = 2000;
                     urlc.Connect();
 
                     // Any status other than 200, including redirects not followed, counts as
@@ -306,6 +307,10 @@ namespace ShareCode
                 {
                     System.Console.WriteLine(ex.Message + " --- " + ex.StackTrace);
                     return false;
+                }
+                finally
+                {
+                    urlc?.Disconnect();
                 }
             }
             else

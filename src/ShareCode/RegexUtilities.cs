@@ -20,6 +20,9 @@ namespace ShareCode
             if (String.IsNullOrEmpty(strIn))
                 return false;
 
+            // Read before the mapping below, whose punycode labels always start with xn--.
+            bool doubleHyphen = strIn.Contains("--");
+
             // Use IdnMapping class to convert Unicode domain names.
             try
             {
@@ -49,7 +52,7 @@ namespace ShareCode
             if (strIn.Contains("\'"))
                 return false;
             
-            if (strIn.Contains("--"))
+            if (doubleHyphen)
                 return false;
             
             if (strIn.Contains("{"))

@@ -37,20 +37,27 @@ namespace Java.Net
 
     public class URLConnection : Java.Lang.Object { }
 
-    /// <summary>A real HTTP GET; ConnectTimeout (ms, 0 for none) bounds the connect only.</summary>
+    /// <summary>
+    /// A real HTTP GET; ConnectTimeout (ms, 0 for none) bounds the connect, and ReadTimeout (ms, 0 for
+    /// none) with it bounds waiting for the answer.
+    /// </summary>
     public class HttpURLConnection : URLConnection
     {
         readonly HttpRequestMessage request;
         HttpResponseMessage response;
         internal HttpURLConnection(string url) { request = new HttpRequestMessage(HttpMethod.Get, url); }
         public int ConnectTimeout { get; set; }
+        public int ReadTimeout { get; set; }
         public void SetRequestProperty(string key, string value) => request.Headers.TryAddWithoutValidation(key, value);
         public void Connect()
         {
-            var handler = new SocketsHttpHandler { ConnectTimeout = ConnectTimeout > 0 ? TimeSpan.FromMilliseconds(ConnectTimeout) : System.Threading.Timeout.InfiniteTimeSpan };
-            using (var client = new HttpClient(handler)) response = client.Send(request);
+            var none = System.Threading.Timeout.InfiniteTimeSpan;
+            var handler = new SocketsHttpHandler { ConnectTimeout = ConnectTimeout > 0 ? TimeSpan.FromMilliseconds(ConnectTimeout) : none };
+            using (var client = new HttpClient(handler) { Timeout = ReadTimeout > 0 ? TimeSpan.FromMilliseconds(ConnectTimeout + ReadTimeout) : none })
+                response = client.Send(request);
         }
         public HttpStatus ResponseCode { get { if (response == null) Connect(); return (HttpStatus)(int)response.StatusCode; } }
+        public void Disconnect() => response?.Dispose();
     }
 }
 

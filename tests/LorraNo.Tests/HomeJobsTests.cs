@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using Android;
 using Android.Views;
 using Android.Webkit;
@@ -89,6 +94,20 @@ namespace LorraNo.Tests
             Assert.Equal(Pages + "message.html", View<WebView>("webViewHome").Url);
             Run("tap imgBtnQuale");
             Assert.Contains("WebView webViewQualeImpresa " + Pages + "message.html", Run("show"));
+
+            // A server that takes the connection and never answers: the check gives up on its own.
+            var stalling = new TcpListener(IPAddress.Loopback, 0);
+            stalling.Start();
+            var held = new ConcurrentBag<Socket>();
+            new Thread(() => { try { while (true) held.Add(stalling.AcceptSocket()); } catch (Exception) { } }) { IsBackground = true }.Start();
+            void Release() { stalling.Stop(); foreach (Socket socket in held) socket.Close(); }
+            using var release = new Timer(_ => Release(), null, 10000, Timeout.Infinite);
+            Environment.SetEnvironmentVariable("IGI_INTERNET_CHECK_URL", "http://127.0.0.1:" + ((IPEndPoint)stalling.LocalEndpoint).Port + "/");
+            var clock = Stopwatch.StartNew();
+            Run("tap imgBtnNews");
+            Assert.InRange(clock.ElapsedMilliseconds, 0, 8000);
+            Assert.Contains("WebView webViewContenutiGenerali " + Pages + "message.html", Run("show"));
+            Release();
         }
 
         [Fact]

@@ -12,8 +12,8 @@ namespace LorraNo.Tests
         [InlineData("mario.rossi@example.com", true)]
         [InlineData("", false)]
         [InlineData("mario+rossi@example.com", false)]
-        // The domain maps to punycode (xn--bcher-kva), which the "--" rule then refuses.
-        [InlineData("mario@bücher.example", false)]
+        // The domain maps to punycode (xn--bcher-kva); the "--" rule reads the address as typed.
+        [InlineData("mario@bücher.example", true)]
         public void IsValidEmail(string email, bool valid)
         {
             Assert.Equal(valid, new RegexUtilities().IsValidEmail(email));
