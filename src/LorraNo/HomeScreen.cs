@@ -754,6 +754,7 @@ namespace LorraNo
 		private void loadPage(string page, WebView webViewSender){
 			try
 			{ 
+				CurrentWebView target = currentWebView;
 				// The target view stays hidden until the page has been handed to it, so the
 				// previous page is not shown while the connectivity check runs.
 				webViewSender.Visibility = Android.Views.ViewStates.Gone;
@@ -793,10 +794,9 @@ namespace LorraNo
 										try
 										{
 
-						// currentWebView is read here, when the UI callback runs, not when
-						// loadPage was called. Every caller therefore sets currentWebView before
-						// calling loadPage, or the wrong branch is taken.
-						if (currentWebView == CurrentWebView.Twitter) {
+						// target is currentWebView as it was when loadPage was called, so a tab
+						// tapped before the check ends does not change this branch.
+						if (target == CurrentWebView.Twitter) {
 
 										// For the social feed, page holds a hashtag, not a URL.
 										// The hashtag is HTML-encoded into the asset template's
@@ -816,7 +816,7 @@ namespace LorraNo
 												webViewSender.LoadDataWithBaseURL(baseUrl,text, "text/html", "UTF-8", null);
 							}
 						}
-											else if (currentWebView == CurrentWebView.Calendar) {
+											else if (target == CurrentWebView.Calendar) {
 
 												var assets = this.Assets;
 												using (var stream = assets.Open ("project_mobile.dev/test/calendario.html"))
@@ -1285,9 +1285,9 @@ namespace LorraNo
 					} else 
 				if (string.IsNullOrEmpty(registerProv))
 				{
-					// The province is a TextView filled by the dropdown, so the prompt goes into
-					// Text. This also makes registerProv non-empty on the next tap.
-					txtRegisterTerritoriale.Text = "Select Province";
+					// The province is a TextView filled only by the dropdown, so the prompt goes
+					// into its Hint and registerProv stays empty until a province is picked.
+					txtRegisterTerritoriale.Hint = "Select Province";
 					txtRegisterTerritoriale.SetHintTextColor(Android.Graphics.Color.Red);
 				} else 
 					if (string.IsNullOrEmpty(registerEmail))
@@ -1593,8 +1593,7 @@ namespace LorraNo
 
 					} else if (!regex.IsValidEmail(feedbackEmail))
 				{
-					txtFeedbackEmail.Hint = "Insert valid Email";
-					txtFeedbackEmail.SetHintTextColor(Android.Graphics.Color.Red);
+					Toast.MakeText(this, "Please enter a valid email address.", ToastLength.Long).Show();
 				}
 
 				else {

@@ -140,14 +140,19 @@ namespace LorraNo.Tests
                 Assert.Contains("EditText " + step.field + " hint \"" + step.hint + "\" red", Run("show"));
                 Run("type " + step.field + " " + step.text);
             }
-            Run("tap btnRegister");
-            Assert.Contains("TextView txtRegisterTerritoriale text \"Select Province\" hint \"Province\" red", Run("show"));
+            for (int tap = 0; tap < 2; tap++)
+            {
+                Run("tap btnRegister");
+                Assert.Contains("TextView txtRegisterTerritoriale hint \"Select Province\" red", Run("show"));
+            }
+            Run("tap relLyTerritoriale");
+            Run("pick 8");
             Run("tap btnRegister");
             Assert.Contains("EditText txtRegisterEmail hint \"Insert Email\" red", Run("show"));
             Run("type txtRegisterEmail mario.rossi");
             Assert.Equal("toast: Please enter a valid email address.\n", Run("tap btnRegister"));
 
-            // No province was picked, so the mail has no recipient and is refused.
+            Environment.SetEnvironmentVariable("IGI_MANDRILL_URL", Server.Url + "/gone");
             Run("type txtRegisterEmail mario.rossi@example.com");
             Assert.Contains("toast: An error occurred while registering. Please try again.\n", Run("tap btnRegister"));
         }
@@ -181,8 +186,7 @@ namespace LorraNo.Tests
             Run("tap btnSend");
             Assert.Contains("EditText txtFeedbackDesc hint \"Insert description\" red", Run("show"));
             Run("type txtFeedbackDesc Bella app");
-            Run("tap btnSend");
-            Assert.Contains("EditText txtFeedbackEmail text \"mario.rossi\" hint \"Insert valid Email\" red", Run("show"));
+            Assert.Equal("toast: Please enter a valid email address.\n", Run("tap btnSend"));
         }
     }
 }

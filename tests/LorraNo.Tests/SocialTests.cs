@@ -1,3 +1,4 @@
+using Android;
 using Android.Content.PM;
 using Android.Net.Http;
 using Android.Views;
@@ -105,6 +106,13 @@ namespace LorraNo.Tests
             Assert.Equal("intent: android.intent.action.VIEW https://calendar.example/eventi?mese=12\n", Run("link webViewCalendar https://calendar.example/eventi?mese=12"));
             Assert.Equal("file:///android_asset/project_mobile.dev/test/", calendar.Url);
             Assert.Equal(ViewStates.Invisible, View<ImageButton>("homeScreenBack").Visibility);
+
+            // News, then the calendar before News' internet check has ended: each page goes to its own view.
+            View<ImageButton>("imgBtnNews").PerformClick();
+            View<ImageButton>("imgBtnCalendar").PerformClick();
+            Device.Settle();
+            Assert.Equal(Pages + "list_general.html", View<WebView>("webViewContenutiGenerali").Url);
+            Assert.Contains("var idUtente = '4711';", calendar.Html);
         }
     }
 }
