@@ -48,10 +48,10 @@ namespace LorraNo
                     var inflater = parent.Context.GetSystemService(Android.Content.Context.LayoutInflaterService) as LayoutInflater;
                     // Inflated with no parent, so layout parameters from the row's XML root are
                     // not applied.
-                    view = inflater.Inflate(Resource.Layout.Province_list_item, null);
+                    view = inflater.Inflate(Resource.Layout.DropDownListItemLayout, null);
                 }
 
-                var textView = view.FindViewById<TextView>(Resource.Id.Province_item_text);
+                var textView = view.FindViewById<TextView>(Resource.Id.txtDropDownItemLine);
 
                 textView.Text = listItems[position].ProvinciaName;
             }

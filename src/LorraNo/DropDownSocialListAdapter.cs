@@ -42,10 +42,10 @@ namespace LorraNo
                 if (view == null)
                 {
                     var inflater = parent.Context.GetSystemService(Android.Content.Context.LayoutInflaterService) as LayoutInflater;
-                    view = inflater.Inflate(Resource.Layout.Province_list_item, null);
+                    view = inflater.Inflate(Resource.Layout.DropDownListItemLayout, null);
                 }
 
-                var textView = view.FindViewById<TextView>(Resource.Id.Province_item_text);
+                var textView = view.FindViewById<TextView>(Resource.Id.txtDropDownItemLine);
 
                 textView.Text = TableItems[position];
             }

@@ -126,7 +126,7 @@ namespace LorraNo
 				this.Window.SetSoftInputMode (SoftInput.StateAlwaysHidden | SoftInput.AdjustPan);
 
 				// Set our view from the "main" layout resource
-				SetContentView (Resource.Layout.homescreenlayout);
+				SetContentView (Resource.Layout.Main);
 
 				webViewContenutiGenerali = this.FindViewById<WebView> (Resource.Id.webViewContenutiGenerali);
 
@@ -134,7 +134,7 @@ namespace LorraNo
 
 				webViewQualeImpresa = this.FindViewById<WebView> (Resource.Id.webViewQualeImpresa);
 
-				imgBtnBack = this.FindViewById<ImageButton> (Resource.Id.homeScreenBack);
+				imgBtnBack = this.FindViewById<ImageButton> (Resource.Id.imgBtnBack);
 				// Back steps through the history of whichever WebView is current. Login, Register,
 				// SpecialContent and Feedback have no case, so back does nothing there.
 				imgBtnBack.Click += delegate {
@@ -216,7 +216,7 @@ namespace LorraNo
 
 				//**********************-----------------------------------------
 
-				viewLoginContainer = this.FindViewById<RelativeLayout> (Resource.Id.viewLoginContainer);
+				viewLoginContainer = this.FindViewById<RelativeLayout> (Resource.Id.reLyViewLoginContainer);
 
 				viewSpecialContent = this.FindViewById<RelativeLayout> (Resource.Id.viewSpecialContent);
 
@@ -224,7 +224,7 @@ namespace LorraNo
 
 				viewSocial = this.FindViewById<RelativeLayout> (Resource.Id.viewSocial);
 
-				btnPrezidenta = this.FindViewById<ImageButton> (Resource.Id.btnPrezidenza);
+				btnPrezidenta = this.FindViewById<ImageButton> (Resource.Id.btnPrezidenta);
 
 				btnEventi = this.FindViewById<ImageButton> (Resource.Id.btnEventi);
 
@@ -258,7 +258,7 @@ namespace LorraNo
 
 				btnLogin = this.FindViewById<Button> (Resource.Id.btnLogin);
 
-				txtUser= this.FindViewById<EditText> (Resource.Id.txtUser);
+				txtUser= this.FindViewById<EditText> (Resource.Id.txtuser);
 				txtPassword= this.FindViewById<EditText> (Resource.Id.txtPassword);
 
 				webViewCalendar = this.FindViewById<WebView> (Resource.Id.webViewCalendar);
@@ -269,7 +269,7 @@ namespace LorraNo
 				btnSend = this.FindViewById<Button> (Resource.Id.btnSend);
 				imgBtnLike = this.FindViewById<ImageButton> (Resource.Id.imgBtnLike);
 
-				ImageView imgHome = this.FindViewById<ImageView> (Resource.Id.imgHome);
+				ImageView imgHome = this.FindViewById<ImageView> (Resource.Id.imgTopLogo);
 
 				imgHome.Click += delegate {
 					webYoutube.Reload();
@@ -587,15 +587,15 @@ namespace LorraNo
 				webViewHome.Settings.JavaScriptEnabled = true;
 				webViewHome.SetWebViewClient (new WebViewClient());
 
-				hrScroll = this.FindViewById<HorizontalScrollView> (Resource.Id.hscroll);
+				hrScroll = this.FindViewById<HorizontalScrollView> (Resource.Id.horizontalScrollView1);
 				imgLeftArrow = this.FindViewById<ImageView> (Resource.Id.imgLeftArrow);
 				imgRightArrow = this.FindViewById<ImageView> (Resource.Id.imgRightArrow);
 				hrScroll.Visibility= Android.Views.ViewStates.Invisible;
 
-				LinearLayout nonVideoLayout = this.FindViewById<LinearLayout>(Resource.Id.nonVideoLayout);
-				FrameLayout videoLayout = (FrameLayout)FindViewById(Resource.Id.full_screen_youtube);
-				FrameLayout videoLayout1 = (FrameLayout)FindViewById(Resource.Id.full_screen_twitter);
-				FrameLayout videoLayout2 = (FrameLayout)FindViewById(Resource.Id.full_screen_facebook);
+				LinearLayout nonVideoLayout = this.FindViewById<LinearLayout>(Resource.Id.lnLyMainContent);
+				FrameLayout videoLayout = (FrameLayout)FindViewById(Resource.Id.main_content);
+				FrameLayout videoLayout1 = (FrameLayout)FindViewById(Resource.Id.main_facebook);
+				FrameLayout videoLayout2 = (FrameLayout)FindViewById(Resource.Id.target_view);
 
 				cl = new MyChromeClient(videoLayout1, videoLayout2, nonVideoLayout, this);
 				cl = new MyChromeClient(videoLayout, videoLayout2, nonVideoLayout, this);
@@ -1177,8 +1177,8 @@ namespace LorraNo
 			else
 			{
 				LayoutInflater inflater = (LayoutInflater)GetSystemService(Context.LayoutInflaterService);
-				View layout = inflater.Inflate(Resource.Layout.dropdownprovincelayout, null);
-				ListView listView = layout.FindViewById<ListView>(Resource.Id.dropDownlist);
+				View layout = inflater.Inflate(Resource.Layout.DropDownLayout, null);
+				ListView listView = layout.FindViewById<ListView>(Resource.Id.dropDownListView);
 				listView.Adapter = new DropDownListAdapter(dropDownItems);
 
 				listView.ItemClick += (sender1,e1) => {
@@ -1221,9 +1221,9 @@ namespace LorraNo
 			else
 			{
 				LayoutInflater inflater = (LayoutInflater)GetSystemService(Context.LayoutInflaterService);
-				View layout = inflater.Inflate(Resource.Layout.dropdownprovincelayout, null);
+				View layout = inflater.Inflate(Resource.Layout.DropDownLayout, null);
 
-				ListView listView = layout.FindViewById<ListView>(Resource.Id.dropDownlist);
+				ListView listView = layout.FindViewById<ListView>(Resource.Id.dropDownListView);
 				// The list is read when the popup opens. An empty or null hashtagsList gives an
 				// empty or failing adapter, and the catch below logs it.
 				listView.Adapter = new DropDownSocialListAdapter(hashtagsList);

@@ -663,42 +663,6 @@ namespace LorraNo {
             // aapt resource value: 0x7f060040
             public const int webYoutube = 2131099712;
             
-            // aapt resource value: 0x7f06005a
-            public const int Province_item_text = 2131099738;
-            
-            // aapt resource value: 0x7f06005b
-            public const int homeScreenBack = 2131099739;
-            
-            // aapt resource value: 0x7f06005c
-            public const int viewLoginContainer = 2131099740;
-            
-            // aapt resource value: 0x7f06005d
-            public const int btnPrezidenza = 2131099741;
-            
-            // aapt resource value: 0x7f06005e
-            public const int txtUser = 2131099742;
-            
-            // aapt resource value: 0x7f06005f
-            public const int imgHome = 2131099743;
-            
-            // aapt resource value: 0x7f060060
-            public const int hscroll = 2131099744;
-            
-            // aapt resource value: 0x7f060061
-            public const int nonVideoLayout = 2131099745;
-            
-            // aapt resource value: 0x7f060062
-            public const int full_screen_youtube = 2131099746;
-            
-            // aapt resource value: 0x7f060063
-            public const int full_screen_twitter = 2131099747;
-            
-            // aapt resource value: 0x7f060064
-            public const int full_screen_facebook = 2131099748;
-            
-            // aapt resource value: 0x7f060065
-            public const int dropDownlist = 2131099749;
-            
             static Id()
             {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues(); 
@@ -726,15 +690,6 @@ namespace LorraNo {
             
             // aapt resource value: 0x7f030004
             public const int SecondSplash = 2130903044;
-            
-            // aapt resource value: 0x7f030005
-            public const int Province_list_item = 2130903045;
-            
-            // aapt resource value: 0x7f030006
-            public const int homescreenlayout = 2130903046;
-            
-            // aapt resource value: 0x7f030007
-            public const int dropdownprovincelayout = 2130903047;
             
             static Layout()
             {

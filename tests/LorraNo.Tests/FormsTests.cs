@@ -16,7 +16,7 @@ namespace LorraNo.Tests
 
         static void Login(string user, string password)
         {
-            Run("type txtUser " + user);
+            Run("type txtuser " + user);
             Run("type txtPassword " + password);
             Run("tap btnLogin");
         }
@@ -33,7 +33,7 @@ namespace LorraNo.Tests
             Assert.Contains("ImageButton imgBtnCalendar image btncalendarseleted width 246", shown);
             Assert.Contains("ImageButton imgBtnFeedBack image btnfeedbackseleted width 246", shown);
             Assert.Contains("ImageView imgLeftArrow width 40", shown);
-            Assert.Contains("HorizontalScrollView hscroll margins 48,0,48,0", shown);
+            Assert.Contains("HorizontalScrollView horizontalScrollView1 margins 48,0,48,0", shown);
             Assert.Contains("ImageButton imgBtnNews image tatonnewsseleted width 246", shown);
             Assert.True(File.Exists(PrivateFile("loggedin.txt")));
             Assert.Equal("4711", File.ReadAllText(PrivateFile("code.txt")));
@@ -48,10 +48,10 @@ namespace LorraNo.Tests
             Start();
             Run("tap imgBtnBottomLogin");
             Run("tap btnLogin");
-            Assert.Contains("EditText txtUser hint \"Insert user name\" red", Run("show"));
-            Run("type txtUser mario.rossi");
+            Assert.Contains("EditText txtuser hint \"Insert user name\" red", Run("show"));
+            Run("type txtuser mario.rossi");
             Assert.Equal("toast: Please enter a valid email address.\n", Run("tap btnLogin"));
-            Run("type txtUser mario.rossi@example.com");
+            Run("type txtuser mario.rossi@example.com");
             Run("tap btnLogin");
             Assert.Contains("EditText txtPassword hint \"Insert password\" red", Run("show"));
             Login("mario.rossi@example.com", "Sbagliata");
@@ -61,7 +61,7 @@ namespace LorraNo.Tests
             Environment.SetEnvironmentVariable("IGI_INTERNET_CHECK_URL", "http://127.0.0.1:1/");
             Login("mario.rossi@example.com", "Segreto1");
             Assert.EndsWith("toast: No internet connection !\n", Output.ToString());
-            Assert.Equal(ViewStates.Visible, View<RelativeLayout>("viewLoginContainer").Visibility);
+            Assert.Equal(ViewStates.Visible, View<RelativeLayout>("reLyViewLoginContainer").Visibility);
         }
 
         [Fact]
@@ -74,13 +74,13 @@ namespace LorraNo.Tests
             Run("tap btnEventi");
             string shown = Run("show");
             Assert.Contains("ImageButton btnEventi image eventiseleted", shown);
-            Assert.Contains("ImageButton btnPrezidenza image prezidenzahover", shown);
+            Assert.Contains("ImageButton btnPrezidenta image prezidenzahover", shown);
             Assert.Contains("WebView webViewEventi " + Pages + "list_special_others.html", shown);
             Assert.DoesNotContain("webViewPrezidenza", shown);
 
-            Run("tap btnPrezidenza");
+            Run("tap btnPrezidenta");
             shown = Run("show");
-            Assert.Contains("ImageButton btnPrezidenza image prezidenzaseleted", shown);
+            Assert.Contains("ImageButton btnPrezidenta image prezidenzaseleted", shown);
             Assert.Contains("WebView webViewPrezidenza " + Pages + "list_special.html", shown);
             Assert.DoesNotContain("webViewEventi", shown);
         }

@@ -40,7 +40,7 @@ namespace LorraNo.Tests
             Assert.Equal(ViewStates.Gone, View<ImageButton>("imgBtnCalendar").Visibility);
 
             Run("tap imgBtnNews");
-            Run("tap imgHome");
+            Run("tap imgTopLogo");
             string shown = Run("show");
             Assert.Contains("WebView webViewHome " + Pages + "list_home.html \"Home Benvenuti", shown);
             Assert.DoesNotContain("webViewContenutiGenerali", shown);
@@ -72,7 +72,7 @@ namespace LorraNo.Tests
             Start();
             Run("tap imgBtnNews");
             var web = View<WebView>("webViewContenutiGenerali");
-            var back = View<ImageButton>("homeScreenBack");
+            var back = View<ImageButton>("imgBtnBack");
             Run("link webViewContenutiGenerali https://twitter.com/intent/tweet?text=Assemblea");
             Assert.Equal(Pages + "list_general.html", web.Url);
             Assert.Equal(ViewStates.Invisible, back.Visibility);
@@ -81,7 +81,7 @@ namespace LorraNo.Tests
             Assert.Equal(Pages + "list_home.html", web.Url);
             Assert.Equal(ViewStates.Visible, back.Visibility);
 
-            Run("tap homeScreenBack");
+            Run("tap imgBtnBack");
             Assert.Equal(Pages + "list_general.html", web.Url);
             Assert.Equal(ViewStates.Invisible, back.Visibility);
         }

@@ -83,14 +83,14 @@ namespace LorraNo.Tests
             Run("tap imgBtnPen");
             Run("tap btnYoutube");
             Run("fullscreen webYoutube");
-            var container = View<FrameLayout>("full_screen_facebook");
-            Assert.Equal("FrameLayout full_screen_facebook\n", Run("show"));
+            var container = View<FrameLayout>("target_view");
+            Assert.Equal("FrameLayout target_view\n", Run("show"));
             Assert.Single(container.Children);
             Assert.Equal(ScreenOrientation.Unspecified, Android.Device.Current.RequestedOrientation);
 
             Assert.Equal("custom view hidden\n", Run("back"));
             Assert.Empty(container.Children);
-            Assert.Equal(ViewStates.Visible, View<LinearLayout>("nonVideoLayout").Visibility);
+            Assert.Equal(ViewStates.Visible, View<LinearLayout>("lnLyMainContent").Visibility);
             Assert.Equal(ScreenOrientation.Portrait, Android.Device.Current.RequestedOrientation);
             Assert.Equal("app closed\n", Run("back"));
         }
@@ -105,7 +105,7 @@ namespace LorraNo.Tests
 
             Assert.Equal("intent: android.intent.action.VIEW https://calendar.example/eventi?mese=12\n", Run("link webViewCalendar https://calendar.example/eventi?mese=12"));
             Assert.Equal("file:///android_asset/project_mobile.dev/test/", calendar.Url);
-            Assert.Equal(ViewStates.Invisible, View<ImageButton>("homeScreenBack").Visibility);
+            Assert.Equal(ViewStates.Invisible, View<ImageButton>("imgBtnBack").Visibility);
 
             // News, then the calendar before News' internet check has ended: each page goes to its own view.
             View<ImageButton>("imgBtnNews").PerformClick();
