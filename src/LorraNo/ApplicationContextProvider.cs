@@ -12,7 +12,7 @@ namespace LorraNo
 	{
 		private static BugsnagClient bugsnagClient;
 		private static Context sContext;
-		public ApplicationContextProvider (IntPtr a, JniHandleOwnership b) : base (a, b)
+		public ApplicationContextProvider (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
 		}
 
@@ -57,8 +57,7 @@ namespace LorraNo
 		}
 
 		private string GetInstalId(){
-			var idd = Utils.getDeviceIMEI ();
-			return idd;
+			return Utils.getDeviceIMEI ();
 		}
 
 	}

@@ -1607,7 +1607,7 @@ namespace LorraNo
 
 					// like starts true and is flipped by imgBtnLike, whose image shows the current
 					// value.
-					bool registerSuccess = HttpRequests.FeedBack (feedbackEmail, feedbackDescription,like);
+					bool feedbackSuccess = HttpRequests.FeedBack (feedbackEmail, feedbackDescription,like);
 
 									RunOnUiThread (() => {
 
@@ -1616,7 +1616,7 @@ namespace LorraNo
 									}
 
 
-									if (registerSuccess) {
+									if (feedbackSuccess) {
 
 										Toast.MakeText (this, "Feedback send with success", ToastLength.Long).Show ();
 											txtFeedbackDesc.Text = string.Empty;

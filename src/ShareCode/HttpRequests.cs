@@ -238,11 +238,11 @@ namespace ShareCode
 						{ "message[autotext]", "true" },
 						{ "message[subject]", "Feedback"}
 					};
-                    var protriviText = "Email: " + email + "<br>" + 
+                    var mailText = "Email: " + email + "<br>" + 
                                        "Description: " + description + "<br>" +
                                        "Like: " + likeString + "<br>";
 					
-					values.Add("message[html]", protriviText);
+					values.Add("message[html]", mailText);
 					var response = client.UploadValues(url, values);
 					//Answear
 					responseResult = System.Text.Encoding.UTF8.GetString(response);
